@@ -19,8 +19,6 @@ namespace DrawMethod_LBT_Y_KJ_N
                 var l1 = d["KJL1"];
 
                 var l2 = d["KJL2"];
-                var sw1 = d["KJW1"];
-                var sw2 = d["KJW2"];
 
                 // Angle "a" comes in degrees and is converted to radians; at 90 degrees Sin is 1,
                 // so w1 equals KJW1, while at 0 the widths divide by zero.
@@ -77,10 +75,10 @@ namespace DrawMethod_LBT_Y_KJ_N
                 }
 
                 // Throws KeyNotFoundException if the string values lack "color".
-                var color = (Color)(new System.Web.UI.WebControls.WebColorConverter()).ConvertFromString(s["color"]);
+                var color = (Color)new System.Web.UI.WebControls.WebColorConverter().ConvertFromString(s["color"]);
 
 
-                Tools.SetObjectColor(id3, (int)color.R, (int)color.G, (int)color.B);
+                Tools.SetObjectColor(id3, color.R, color.G, color.B);
             });
         }
     }
