@@ -22,17 +22,17 @@ namespace DrawMethod_LBT_Y_KJ_N
 
                 // Angle "a" comes in degrees and is converted to radians; at 90 degrees Sin is 1,
                 // so w1 equals KJW1, while at 0 the widths divide by zero.
-                var dd0 = d["a"] * Math.PI / 180;
-                var dd = d["北偏角"] + dd0 - Math.PI / 2;
-                var w1 = d["KJW1"] / Math.Sin(dd0);
-                var w2 = d["KJW2"] / Math.Sin(dd0);
+                var angle = d["a"] * Math.PI / 180;
+                var rotation = d["北偏角"] + angle - Math.PI / 2;
+                var w1 = d["KJW1"] / Math.Sin(angle);
+                var w2 = d["KJW2"] / Math.Sin(angle);
 
                 var x1 = d["x"];
                 var y1 = d["y"];
                 var z1 = d["z"];
                 // Top outline sits at depth -KJH1 and spans y from -(KJL2-KJL1) to KJL1, so its
                 // length is KJL2; e.g. KJL1=3, KJL2=5 gives y from -2 to 3.
-                var m1 = new Point[]
+                var top = new Point[]
                 {
                 new Point(w1,-(l2-l1),-hh1),
                 new Point(w1+w2,-(l2-l1),-hh1),
@@ -40,7 +40,7 @@ namespace DrawMethod_LBT_Y_KJ_N
                 new Point(w1,l1,-hh1)
                 };
 
-                var m2 = new Point[]
+                var bottom = new Point[]
                 {
                 new Point(w1,-(l2-l1),-hh1-hh2),
                 new Point(w1+w2,-(l2-l1),-hh1-hh2),
@@ -48,11 +48,11 @@ namespace DrawMethod_LBT_Y_KJ_N
                 new Point(w1+w2,l1,-hh1-hh2),
                 new Point(w1,l1,-hh1-hh2),
                 };
-                var id1 = CCreateObject.CreatePline(ref m1[0], m1.Length, true);
+                var topId = CCreateObject.CreatePline(ref top[0], top.Length, true);
 
-                var id2 = CCreateObject.CreatePline(ref m2[0], m2.Length, true);
-                var ids = new ulong[] { id1, id2 };
-                var id3 = CCreateObject.LoftSolid(ref ids[0], ids.Length);
+                var bottomId = CCreateObject.CreatePline(ref bottom[0], bottom.Length, true);
+                var ids = new ulong[] { topId, bottomId };
+                var solidId = CCreateObject.LoftSolid(ref ids[0], ids.Length);
                 // The two outlines only serve as loft profiles and are deleted once the solid
                 // exists.
                 foreach (var item in ids)
@@ -61,24 +61,24 @@ namespace DrawMethod_LBT_Y_KJ_N
                 }
                 // Turning about Z before the move keeps the rotation centred on the local origin;
                 // moving first would swing the solid around the world origin instead.
-                CCreateObject.ObjectTransform_Z(id3, dd);
-                CCreateObject.ObjectMove(id3, new Point(), new Point(x1, y1, z1));
+                CCreateObject.ObjectTransform_Z(solidId, rotation);
+                CCreateObject.ObjectMove(solidId, new Point(), new Point(x1, y1, z1));
                 //添加参数
                 foreach (var item in s)
                 {
-                    Tools.AddXData(id3, item.Key, item.Value);
+                    Tools.AddXData(solidId, item.Key, item.Value);
                 }
 
                 foreach (var item in d)
                 {
-                    Tools.AddXData(id3, item.Key, item.Value.ToString());
+                    Tools.AddXData(solidId, item.Key, item.Value.ToString());
                 }
 
                 // Throws KeyNotFoundException if the string values lack "color".
                 var color = (Color)new System.Web.UI.WebControls.WebColorConverter().ConvertFromString(s["color"]);
 
 
-                Tools.SetObjectColor(id3, color.R, color.G, color.B);
+                Tools.SetObjectColor(solidId, color.R, color.G, color.B);
             });
         }
     }
